@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class playercontroller : MonoBehaviour
+{
+    public void Fire()
+    {
+        GetComponent<AudioSource>().Play();
+    }
+}
