@@ -31,7 +31,7 @@ public class UImanager : MonoBehaviour
     float power = 1.0f;
 
     private bool completeBool;
-    private bool Failecheck;
+    private bool failCheck;
 
     public void pause()
     {
@@ -196,10 +196,10 @@ public class UImanager : MonoBehaviour
         timers = Convert.ToInt32(leveltime);
         if (timers < 0)
         {
-            // Failecheck keeps LevelFailed from running again on every later frame.
-            if (!Failecheck)
+            // failCheck keeps LevelFailed from running again on every later frame.
+            if (!failCheck)
             {
-                Failecheck = true;
+                failCheck = true;
                 LevelFailed();
             }
         }
